@@ -1,0 +1,71 @@
+using UnityEngine;
+
+public class build_object_script : MonoBehaviour {
+
+    [HideInInspector]
+    public float y;
+    [HideInInspector]
+    public float y1;
+
+    /// <summary>
+    /// Places the object between y and y1 by the size of its y scale: |scale.y| 1 gives y, 2 gives
+    /// y1. For example, y 0, y1 4 and scale.y -1.5 give ypos 2.
+    /// </summary>
+    public void object_build()
+    {
+        Vector3 vect;
+        float ypos = ((Mathf.Abs(transform.localScale.y) - 1) * (y1 - y)) + y;
+        vect = new Vector3(transform.position.x, ypos, transform.position.z);
+        transform.position = vect;
+
+    }
+
+    /// <summary>
+    /// The tag picks the scale, and a negative y flips the object vertically for its down or up
+    /// variant. A tag not listed gives scale (0, 0), which hides the object.
+    /// </summary>
+    public void Scale_Build()
+    {
+        float y = 0;
+        float y2 = 0;
+
+        if (tag == "platformetag")
+        {
+            y2 = 1;
+            y = 1;
+        }
+
+        if (tag == "enemydown")
+        {
+            y2 = 0.35f;
+            y = -0.24f;
+        }
+
+        if (tag == "jumplikeflyup")
+        {
+            y2 = 0.25f;
+            y = 0.15f;
+        }
+
+        if (tag == "platformetag2")
+        {
+            y2 = 1;
+            y = -1;
+        }
+        if (tag == "enemyup")
+        {
+            y2 = 0.35f;
+            y = 0.24f;
+        }
+
+        if (tag == "jumplikeflydown")
+        {
+            y2 = 0.25f;
+            y = -0.15f;
+        }
+
+        transform.localScale = new Vector3(y2, y, transform.localScale.z);
+
+    }
+
+}

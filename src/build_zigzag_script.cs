@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class build_zigzag_script : MonoBehaviour {
+
+    [HideInInspector]
+    public float y;
+
+     /// <summary>
+     /// Moves only the vertical position to y; x and z stay as they are.
+     /// </summary>
+     public void BuildObject()
+    {
+        Vector3 vect = new Vector3(transform.position.x, y, transform.position.z);
+        transform.position = vect;
+    }
+
+    /// <summary>
+    /// Characters 4 and 5 of the name pick the orientation, "up" or "dn". A name shorter than 6
+    /// characters throws. Any other code gives a zero scale.
+    /// </summary>
+    public void BuildScale()
+    {
+        float y = 0;
+        float y2 = 0;
+
+        string obj_name = name;
+        obj_name = obj_name.Substring(4, 2);
+
+        if (obj_name == "up")
+        {
+            y2 = 0.7f;
+            y = 0.7f;
+        }
+        else if (obj_name == "dn")
+        {
+            y2 = 0.7f;
+            y = -0.7f;
+        }
+
+        var vect = new Vector3(y2, y, 1);
+        transform.localScale = vect;
+    }
+
+    /// <summary>
+    /// Mirrors horizontally while keeping y, and forces z to 1.
+    /// </summary>
+    public void build_invert()
+    {
+        Vector3 vect;
+        float a = transform.localScale.x;
+        float b = transform.localScale.y;
+
+        vect = new Vector3(-1 * a, b, 1);
+        transform.localScale = vect;
+
+
+
+
+    }
+}
