@@ -95,6 +95,8 @@ namespace UnityEngine
             return go;
         }
 
+        public static IEnumerable<Component> Components(GameObject go) => go.components.ToList();
+
         public static IEnumerable<GameObject> SceneObjects()
         {
             foreach (GameObject root in roots.ToList())
@@ -268,13 +270,13 @@ namespace UnityEngine
         {
             string text = e.GetType().Name + ": " + e.Message + " at " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
             errors.Add(text);
-            if (echo) Console.Error.WriteLine(text);
+            if (echo) Console.WriteLine("[error] " + text);
         }
 
         internal static void Log(string message)
         {
             log.Add(message);
-            if (echo) Console.WriteLine(message);
+            if (echo) Console.WriteLine("[game] " + message);
         }
     }
 
