@@ -39,11 +39,11 @@ public static class Commands
             case "hold": Host.Run(Seconds(w[1]), true); break;
             case "tap": Host.Tap(); break;
             case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
-            case "click": Click(w[1]); break;
-            case "set": Set(w[1], w[2]); break;
-            case "call": Call(w[1], w[2]); break;
+            case "click": Click(Join(w, 1, w.Length)); break;
+            case "set": Set(Join(w, 1, w.Length - 1), w[w.Length - 1]); break;
+            case "call": Call(Join(w, 1, w.Length - 1), w[w.Length - 1]); break;
             case "load": Load(int.Parse(w[1]), w.Length > 2 && w[2] == "test"); break;
-            case "show": if (w.Length > 1) Show(w[1]); else Show(); break;
+            case "show": if (w.Length > 1) Show(Join(w, 1, w.Length)); else Show(); break;
             default: output.WriteLine("unknown command: " + w[0]); break;
         }
         var shown = admob.Admob.Instance().shown;
@@ -51,6 +51,8 @@ public static class Commands
     }
 
     static float Seconds(string s) => float.Parse(s, Inv);
+
+    static string Join(string[] words, int from, int to) => string.Join(" ", words[from..to]);
 
     static GameObject Active(string name)
     {
@@ -114,7 +116,7 @@ public static class Commands
         GameObject go = GameObject.Find(name) ?? Host.SceneObjects().FirstOrDefault(g => g.name == name);
         if (go == null) { output.WriteLine(name + ": no such object"); return; }
         output.WriteLine(name + ": position " + go.transform.position + " scale " + go.transform.localScale
-            + " rotation " + go.transform.eulerAngles + " active " + go.activeInHierarchy);
+            + " rotation " + go.transform.eulerAngles + " active " + go.activeSelf + (go.activeSelf && !go.activeInHierarchy ? " (parent inactive)" : ""));
         foreach (Component c in Host.Components(go))
         {
             if (c is Transform) continue;

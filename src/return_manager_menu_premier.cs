@@ -30,19 +30,18 @@ public class return_manager_menu_premier : MonoBehaviour {
                     setting_ui.SetActive(false);
                 }
 
-                // The controls are found by object name under child index 1 of "setting_ui". This
-                // runs after setting_ui is deactivated, and GameObject.Find does not return
-                // inactive objects.
-                Toggle checkp = GameObject.Find("setting_ui").transform.GetChild(1).FindChild("Toggle_checkpoint").GetComponent<Toggle>();
-                Toggle progb = GameObject.Find("setting_ui").transform.GetChild(1).FindChild("Toggle_bar").GetComponent<Toggle>();
-                Toggle repeata = GameObject.Find("setting_ui").transform.GetChild(1).FindChild("Toggle_repeat").GetComponent<Toggle>();
+                // The controls are found by object name under child index 1 of setting_ui, read
+                // through the held reference since the panel may be inactive here.
+                Toggle checkp = setting_ui.transform.GetChild(1).FindChild("Toggle_checkpoint").GetComponent<Toggle>();
+                Toggle progb = setting_ui.transform.GetChild(1).FindChild("Toggle_bar").GetComponent<Toggle>();
+                Toggle repeata = setting_ui.transform.GetChild(1).FindChild("Toggle_repeat").GetComponent<Toggle>();
                 game_manager.all_paremetres.auto_checkpoint = checkp.isOn;
                 game_manager.all_paremetres.affiche_bar_complet_level = progb.isOn;
                 game_manager.all_paremetres.repeat_auto = repeata.isOn;
 
 
-                Slider sfx = GameObject.Find("setting_ui").transform.GetChild(1).FindChild("Slider_sfx").GetComponent<Slider>();
-                Slider music = GameObject.Find("setting_ui").transform.GetChild(1).FindChild("Slider_music").GetComponent<Slider>();
+                Slider sfx = setting_ui.transform.GetChild(1).FindChild("Slider_sfx").GetComponent<Slider>();
+                Slider music = setting_ui.transform.GetChild(1).FindChild("Slider_music").GetComponent<Slider>();
                 game_manager.all_paremetres.volume_music = music.value;
                 game_manager.all_paremetres.volume_sfx = sfx.value;
 
