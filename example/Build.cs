@@ -51,7 +51,6 @@ static class Build
     public static Button Button(string name, Transform parent, UnityEngine.Object target = null, string method = null, params object[] args)
     {
         Button b = Ui(name, parent).Add<Button>();
-        Ui(name + "_image", b.transform).Add<Image>();
         if (target != null) b.onClick.AddPersistentListener(target, method, args);
         return b;
     }

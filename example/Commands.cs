@@ -54,9 +54,12 @@ public static class Commands
 
     static string Join(string[] words, int from, int to) => string.Join(" ", words[from..to]);
 
+    /// <summary>The active object NAME; "card/child" names a child of the active object card.</summary>
     static GameObject Active(string name)
     {
-        GameObject go = GameObject.Find(name);
+        string[] path = name.Split('/');
+        GameObject go = GameObject.Find(path[0]);
+        for (int i = 1; i < path.Length && go != null; i++) go = go.transform.Find(path[i])?.gameObject;
         if (go == null) throw new ArgumentException("no active object named " + name);
         return go;
     }
@@ -106,9 +109,11 @@ public static class Commands
         foreach (GameObject go in Host.SceneObjects().Where(g => g.activeInHierarchy))
         {
             Text t = go.GetComponent<Text>();
-            if (t != null && t.text != "") output.WriteLine("  " + go.name + ": " + t.text.Replace("\n", " "));
+            if (t != null && t.text != "") output.WriteLine("  " + Path(go.transform) + ": " + t.text.Replace("\n", " "));
         }
     }
+
+    static string Path(Transform t) => t.parent == null || t.parent.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     /// <summary>The object's place and state, and the public values of its behaviours and body.</summary>
     public static void Show(string name)

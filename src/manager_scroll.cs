@@ -275,7 +275,7 @@ public class manager_scroll : MonoBehaviour {
 		if (game_manager.all_paremetres.ads_select_level >= 8) {
 
 			//show ads
-						ads_manager_script.ads_manager_static.show_intertital(SceneManager.sceneCountInBuildSettings);
+						ads_manager_script.ads_manager_static.show_intertital(SceneManager.GetActiveScene().buildIndex);
 		}
 
 		//disable is index dans le center

@@ -37,9 +37,7 @@ public class starscript : MonoBehaviour {
 	}
 	void Start () { 
 		
-		// Card index_level is scene i + 4, so subtracting 3 reads all_levels[i + 1], one entry
-		// past the card's own index.
-		number_stars = game_manager.all_levels[transform.parent.GetComponent<gotolevelmenu>().index_level - 3].stars;
+		number_stars = game_manager.all_levels[transform.parent.GetComponent<gotolevelmenu>().index_level - 4].stars;
 
 		if (number_stars == 1) {
 			
