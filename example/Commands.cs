@@ -33,6 +33,14 @@ public static class Commands
         string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || w[0].StartsWith("#")) return;
         output.WriteLine("> " + line.Trim());
+        try { Dispatch(w); }
+        catch (ArgumentException e) { output.WriteLine("error: " + e.Message); }
+        var shown = admob.Admob.Instance().shown;
+        for (; adsPrinted < shown.Count; adsPrinted++) output.WriteLine("[ad] " + shown[adsPrinted]);
+    }
+
+    static void Dispatch(string[] w)
+    {
         switch (w[0])
         {
             case "run": Host.Run(Seconds(w[1])); break;
@@ -46,8 +54,6 @@ public static class Commands
             case "show": if (w.Length > 1) Show(Join(w, 1, w.Length)); else Show(); break;
             default: output.WriteLine("unknown command: " + w[0]); break;
         }
-        var shown = admob.Admob.Instance().shown;
-        for (; adsPrinted < shown.Count; adsPrinted++) output.WriteLine("[ad] " + shown[adsPrinted]);
     }
 
     static float Seconds(string s) => float.Parse(s, Inv);

@@ -1,5 +1,4 @@
 public static partial class Scenes
 {
-    static void CharacterSelect() { }
     static void Level() { }
 }

@@ -86,3 +86,71 @@ public static partial class Scenes
         return card;
     }
 }
+
+public static partial class Scenes
+{
+    /// <summary>Scene 3: the jump and fly carousels, each with its preview, its buttons and its
+    /// unlock panel three parents up, the switch between them, the points and the back key.</summary>
+    static void CharacterSelect()
+    {
+        MainCamera().Add<Animator>();
+        Transform canvas = Ui("Canvas").transform;
+        Ui("background_char", canvas);
+        Ui("center", canvas);
+        GameObject point = Points(canvas);
+        GameObject switches = Ui("switch_panel", canvas);
+        GameObject jumpUnlock, flyUnlock;
+        GameObject panelChar = Shop<char_scroll_manager>(canvas, "jump", 14, point, switches, out jumpUnlock);
+        GameObject panelFly = Shop<char_fly_scroll_manager>(canvas, "fly", 10, point, switches, out flyUnlock);
+        foreach (string name in new[] { "jump_switch", "fly_switch" })
+        {
+            GameObject s = Ui(name, switches.transform);
+            s.Add<Image>(i => i.color = name == "jump_switch" ? Color.green : new Color32(209, 0, 255, 255));
+            var sw = s.Add<switch_scroll_fly_or_char>(c => { c.panel_char = panelChar; c.panel_fly = panelFly; });
+            s.Add<Button>().onClick.AddPersistentListener(sw, name == "jump_switch" ? "switch_jump" : "switch_fly");
+        }
+        panelFly.SetActive(false);
+        Obj("return_manager").Add<return_manager_char_select>(r => { r.unlock_char = jumpUnlock; r.unlock_fly = flyUnlock; r.swithc_fly_char = switches; });
+    }
+
+    /// <summary>One carousel: shop/panel/view/scroolrectall with a child per character, its preview
+    /// and buttons in the panel, and shop/unlock_panel.</summary>
+    static GameObject Shop<T>(Transform canvas, string kind, int count, GameObject point, GameObject switches, out GameObject unlock) where T : MonoBehaviour
+    {
+        Transform shop = Ui(kind + "_shop", canvas).transform;
+        GameObject panel = Ui("panel_" + kind, shop);
+        GameObject scroll = Ui("scroolrectall", Ui("view", panel.transform).transform);
+        for (int i = 0; i < count; i++) Label("Text", Ui("char_" + i, scroll.transform).Add<Image>().transform);
+
+        Button select = Button("select_button", panel.transform);
+        select.gameObject.Add<Image>();
+        GameObject preview = Ui("ecran_affichage", select.transform);
+        preview.Add<Image>();
+        Ui("lock", select.transform).Add<Image>();
+        GameObject selectBackground = Ui("background_char_select", panel.transform);
+        Button left = Button("left_button", panel.transform), right = Button("right_button", panel.transform);
+
+        T manager = scroll.Add<T>();
+        if (manager is char_scroll_manager jump)
+        {
+            jump.ecran_affichage = preview; jump.max_espace_ui = 300;
+            jump.width = jump.height = 150; jump.width_zoom = jump.height_zoom = 200;
+        }
+        if (manager is char_fly_scroll_manager fly) { fly.ecran_affichage = preview; fly.max_espace_ui = 300; }
+        scroll.Add<select_char_to_use>(s =>
+        {
+            s.background_char_select = selectBackground; s.background_affichage_char = select.gameObject;
+            s.button_left = left.gameObject; s.button_right = right.gameObject; s.background_point = point; s.switch_button = switches;
+        });
+        select.onClick.AddPersistentListener(manager, "select_char_onclick");
+        left.onClick.AddPersistentListener(manager, "left");
+        right.onClick.AddPersistentListener(manager, "right");
+
+        unlock = Ui("unlock_panel", shop);
+        Transform background = Ui("background_setting", Ui("main_ui", unlock.transform).transform).transform;
+        Label("text-unlock", background);
+        Button("unlock_button", background, manager, "unlock_char_onclick");
+        unlock.SetActive(false);
+        return panel;
+    }
+}
