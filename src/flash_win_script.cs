@@ -34,6 +34,12 @@ public class flash_win_script : MonoBehaviour {
 
     void Update()
     {
+        // Learns of the win from the parent's iswin_csharp2, once.
+        if (!one_time && transform.parent.GetComponent<iswin_csharp2>().iswin) {
+            one_time = true;
+            StartCoroutine(waitsecound_is_win());
+        }
+
         if (iswin && !onetime) {
 
             // onetime becomes true once the first flash spawns, so this only arms the sequence

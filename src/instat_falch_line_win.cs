@@ -29,6 +29,12 @@ public class instat_falch_line_win : MonoBehaviour {
 
     void Update()
     {
+        // Learns of the win from the parent's iswin_csharp2, once.
+        if (!one_time && transform.parent.GetComponent<iswin_csharp2>().iswin) {
+            one_time = true;
+            StartCoroutine(waitsecound_is_win());
+        }
+
         // is_flashing is cleared at the start of the coroutine, so only one spawn step runs at a
         // time.
         if (iswin && is_flashing) {

@@ -37,6 +37,13 @@ public class instat_line_round : MonoBehaviour {
 
     void Update()
     {
+        // Learns of the win from the parent's iswin_csharp2, once.
+        if (!one_time && transform.parent.GetComponent<iswin_csharp2>().iswin)
+        {
+            one_time = true;
+            StartCoroutine(waitsecound_is_win());
+        }
+
         if (iswin && is_flashing)
         {
             // Runs on each spawn pass while winning, not only once.

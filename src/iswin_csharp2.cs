@@ -57,8 +57,8 @@ public class iswin_csharp2 : MonoBehaviour
             {
                 pause_button.interactable = false;
 
-                // onetime only turns to 1 half a second into the coroutine, so this branch keeps
-                // firing during that wait and can start the coroutine more than once.
+                // onetime is set before the coroutine's first wait, so this branch runs once per
+                // win.
                 StartCoroutine(waitsecound_win());
 
             }
@@ -204,6 +204,7 @@ public class iswin_csharp2 : MonoBehaviour
         {
             // The shared parent is switched on first so the result screens under it can be shown.
             complet_level.transform.parent.gameObject.SetActive(true);
+            onetime = 1;
 
             yield return new WaitForSeconds(0.5f);
 
@@ -218,8 +219,6 @@ public class iswin_csharp2 : MonoBehaviour
                 complet_level_text.transform.GetChild(i).GetComponent<ParticleSystem>().startColor = GameObject.Find("Main Camera").GetComponent<Camera>().backgroundColor;
             }
 
-            // Set after the wait, so Update can start the win coroutine again until this runs.
-            onetime = 1;
             afficher_lesinfo();
 
 
@@ -240,6 +239,7 @@ public class iswin_csharp2 : MonoBehaviour
         IEnumerator waitsecound_win()
         {
             complet_level.transform.parent.gameObject.SetActive(true);
+            onetime = 1;
             yield return new WaitForSeconds(0.5f);
 
             complet_level_text.SetActive(true);
@@ -249,7 +249,6 @@ public class iswin_csharp2 : MonoBehaviour
                 complet_level_text.transform.GetChild(i).GetComponent<ParticleSystem>().startColor = GameObject.Find("Main Camera").GetComponent<Camera>().backgroundColor;
             }
 
-            onetime = 1;
             afficher_lesinfo();             
 
 

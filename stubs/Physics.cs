@@ -78,14 +78,16 @@ namespace UnityEngine
         {
             List<GameObject> live = Host.SceneObjects().Where(g => g.activeInHierarchy).ToList();
             List<Rigidbody2D> bodies = live.Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList();
-            List<Vector3> targets = new List<Vector3>();
-            foreach (Rigidbody2D b in bodies)
+            // A dynamic body keeps its own world place when a parent body moves; a kinematic one
+            // is carried along by its parent, then moved by its own velocity.
+            List<Vector3> before = bodies.Select(b => b.transform.position).ToList();
+            for (int i = 0; i < bodies.Count; i++)
             {
+                Rigidbody2D b = bodies[i];
                 if (!b.isKinematic) b.velocity = new Vector2(b.velocity.x, b.velocity.y - 9.81f * b.gravityScale * dt);
-                Vector3 p = b.transform.position;
-                targets.Add(new Vector3(p.x + b.velocity.x * dt, p.y + b.velocity.y * dt, p.z));
+                Vector3 p = b.isKinematic ? b.transform.position : before[i];
+                b.transform.position = new Vector3(p.x + b.velocity.x * dt, p.y + b.velocity.y * dt, p.z);
             }
-            for (int i = 0; i < bodies.Count; i++) bodies[i].transform.position = targets[i];
 
             List<Collider2D> colliders = live.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();

@@ -54,6 +54,22 @@ public abstract class GameTest : IDisposable
 
     protected static T Find<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();
 
+    protected static controleur Player => Find<controleur>("char");
+
+    /// <summary>Runs frames until <paramref name="done"/> holds, for at most the given seconds.</summary>
+    protected static void RunUntil(Func<bool> done, float seconds = 30)
+    {
+        for (int frame = 0; frame < seconds * 60 && !done(); frame++) Host.Frame();
+        Assert.True(done(), "not reached in " + seconds + " s");
+    }
+
+    /// <summary>Runs to the player's x, then taps to jump.</summary>
+    protected static void JumpAt(float x)
+    {
+        RunUntil(() => Player.transform.position.x >= x);
+        Host.Tap();
+    }
+
     protected static string Text(string name) => Find<UnityEngine.UI.Text>(name).text;
 
     public void Dispose()
