@@ -10,8 +10,8 @@ public static partial class Scenes
     public static readonly Dictionary<string, float> course = new Dictionary<string, float>
     {
         ["coins"] = 6, ["jump pad"] = 20, ["enemy"] = 30, ["jumpinworld"] = 40, ["stars"] = 46,
-        ["flymode"] = 52, ["platform"] = 58, ["simplejumpmode"] = 66, ["modejumpminor"] = 76, ["back to jump"] = 92,
-        ["modezigzage"] = 100, ["back from zigzag"] = 112, ["speed"] = 120, ["colour"] = 128, ["tile"] = 132, ["after speed"] = 136,
+        ["flymode"] = 52, ["platform"] = 58, ["simplejumpmode"] = 72, ["modejumpminor"] = 80, ["back to jump"] = 96,
+        ["modezigzage"] = 104, ["back from zigzag"] = 116, ["speed"] = 122, ["colour"] = 128, ["tile"] = 132, ["after speed"] = 136,
         ["invert_direction"] = 140, ["simple_direction"] = 148, ["vacuum"] = 164, ["iswin"] = 172, ["target"] = 178,
     };
 

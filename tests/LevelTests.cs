@@ -50,7 +50,7 @@ public class LevelTests : GameTest
         RunUntil(() => Player.typejump == 2);
         Assert.Equal(-6, Body.gravityScale);
         RunUntil(() => Player.isground2);
-        RunUntil(() => X > 88);
+        RunUntil(() => X > 92);
         Assert.Equal(3, Player.coinstars);
         Assert.Null(GameObject.Find("star2"));
 
