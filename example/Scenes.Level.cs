@@ -11,8 +11,8 @@ public static partial class Scenes
     {
         ["coins"] = 6, ["jump pad"] = 20, ["enemy"] = 30, ["jumpinworld"] = 40, ["stars"] = 46,
         ["flymode"] = 52, ["platform"] = 58, ["simplejumpmode"] = 72, ["modejumpminor"] = 80, ["back to jump"] = 96,
-        ["modezigzage"] = 104, ["back from zigzag"] = 116, ["speed"] = 122, ["colour"] = 128, ["tile"] = 132, ["after speed"] = 136,
-        ["invert_direction"] = 140, ["simple_direction"] = 148, ["vacuum"] = 164, ["iswin"] = 172, ["target"] = 178,
+        ["modezigzage"] = 104, ["back from zigzag"] = 116, ["speed"] = 122, ["colour"] = 126, ["after speed"] = 134, ["tile"] = 139,
+        ["invert_direction"] = 144, ["simple_direction"] = 152, ["vacuum"] = 164, ["iswin"] = 172, ["target"] = 178,
     };
 
     const float FloorTop = -1.6f, CeilingBottom = 7.6f;
