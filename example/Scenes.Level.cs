@@ -231,10 +231,15 @@ public static partial class Scenes
     {
         Piece("top_left", null, -4, 0, 1.2f, 20);
         for (int i = 0; i < 12; i++) Piece("coin" + i, "cointag", course["coins"] + i, FloorTop + 0.5f, 0.4f, 0.4f);
-        Piece("jumplikeflyup", "jumplikeflyup", course["jump pad"], FloorTop + 0.2f, 0.8f, 0.4f).Add<Animator>().gameObject
-            .Add<jumplikeflyupanddown>(j => j.valeur_jump_fly_like = 1250).gameObject.Add<enemy_mouvement>();
-        GameObject spike = Obj("spike", null, null, course["enemy"], FloorTop + 0.3f);
-        Obj("enemy", spike.transform, "enemy").Box(0.6f, 0.6f, true).gameObject.Add<SpriteRenderer>();
+        GameObject pad = Piece("jumplikeflyup", "jumplikeflyup", course["jump pad"], FloorTop + 0.2f, 0.8f, 0.4f);
+        pad.Add<Animator>();
+        pad.Add<jumplikeflyupanddown>(j => j.valeur_jump_fly_like = 1250);
+        pad.Add<enemy_mouvement>();
+        pad.Add<build_object_script>(b => { b.y = FloorTop + 0.2f; b.y1 = FloorTop + 1.2f; });
+        GameObject spike = Obj("spike", null, null, course["enemy"], FloorTop + 0.2f);
+        GameObject enemy = Obj("enemy", spike.transform, "enemy", 0, 0.1f);
+        enemy.Box(0.6f, 0.6f, true, 0, 0.05f);
+        enemy.Add<SpriteRenderer>();
         Piece("jumpinworld", "jumpinworld", course["jumpinworld"], FloorTop + 1, 2, 2).Add<Animator>().gameObject.Add<jump_inworld_animation>().gameObject.Add<double_jumpmouvement>();
         for (int i = 0; i < 2; i++) Piece("star" + i, "coinstarstag", course["stars"] + 2 * i, FloorTop + 0.5f, 0.4f, 0.4f);
         Piece("star2", "coinstarstag", course["modejumpminor"] + 10, CeilingBottom - 0.5f, 0.4f, 0.4f);
@@ -272,12 +277,16 @@ public static partial class Scenes
         Ui("flash_box", GameObject.Find("Canvas_bar").transform).Add<Image>().tag = "backflash";
         Ui("plat_box", GameObject.Find("Canvas_bar").transform).Add<Image>().tag = "backbox_plat";
 
-        GameObject zig = Obj("zig_up", null, "zig_enemy", course["modezigzage"] + 6, CeilingBottom - 1);
-        zig.Add<build_zigzag_script>(b => b.y = CeilingBottom - 1);
-        GameObject builder = Obj("level_builder");
-        builder.Add<copy_info_coller_script>();
+        foreach (string zig in new[] { "zig_up", "zig_dn" })
+        {
+            GameObject z = Obj(zig, null, "zig_enemy", course["modezigzage"] + (zig == "zig_up" ? 6 : 8), CeilingBottom + 3);
+            z.Add<SpriteRenderer>();
+            z.Add<build_zigzag_script>(b => b.y = CeilingBottom - 1);
+            z.Add<build_object_script>(b => { b.y = CeilingBottom - 1; b.y1 = CeilingBottom - 2; });
+        }
+        Obj("level_builder").Add<copy_info_coller_script>();
         GameObject copy = Obj("spike (1)", null, null, course["enemy"] + 60, -20);
-        Obj("enemy", copy.transform).Box(0.6f, 0.3f, true);
+        Obj("enemy", copy.transform).Box(0.6f, 0.3f, true).transform.localScale = new Vector3(2, 2, 1);
     }
 
     /// <summary>The vacuum before the finish, its target, and the finish line iswin with its
