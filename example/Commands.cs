@@ -61,12 +61,18 @@ public static class Commands
     static string Join(string[] words, int from, int to) => string.Join(" ", words[from..to]);
 
     /// <summary>The active object NAME; "card/child" names a child of the active object card.</summary>
-    static GameObject Active(string name)
+    static GameObject Find(string name)
     {
         string[] path = name.Split('/');
         GameObject go = GameObject.Find(path[0]);
         for (int i = 1; i < path.Length && go != null; i++) go = go.transform.Find(path[i])?.gameObject;
-        if (go == null) throw new ArgumentException("no active object named " + name);
+        return go;
+    }
+
+    static GameObject Active(string name)
+    {
+        GameObject go = Find(name);
+        if (go == null || !go.activeInHierarchy) throw new ArgumentException("no active object named " + name);
         return go;
     }
 
@@ -124,10 +130,11 @@ public static class Commands
     /// <summary>The object's place and state, and the public values of its behaviours and body.</summary>
     public static void Show(string name)
     {
-        GameObject go = GameObject.Find(name) ?? Host.SceneObjects().FirstOrDefault(g => g.name == name);
+        GameObject go = Find(name) ?? Host.SceneObjects().FirstOrDefault(g => g.name == name);
         if (go == null) { output.WriteLine(name + ": no such object"); return; }
         output.WriteLine(name + ": position " + go.transform.position + " scale " + go.transform.localScale
-            + " rotation " + go.transform.eulerAngles + " active " + go.activeSelf + (go.activeSelf && !go.activeInHierarchy ? " (parent inactive)" : ""));
+            + " rotation " + go.transform.eulerAngles + " active " + go.activeSelf + (go.activeSelf && !go.activeInHierarchy ? " (parent inactive)" : "")
+            + (go.transform.childCount > 0 ? " children " + go.transform.childCount : ""));
         foreach (Component c in Host.Components(go))
         {
             if (c is Transform) continue;
