@@ -270,7 +270,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float deltaTime => Host.FrameSeconds * timeScale;
         public static float smoothDeltaTime => deltaTime;
-        public static float time => (float)Host.gameTime;
     }
 
     public static class Screen

@@ -16,7 +16,6 @@ namespace UnityEngine.Events
         readonly List<(Object target, string method, object[] args)> persistent = new List<(Object, string, object[])>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveAllListeners() => listeners.Clear();
 
         /// <summary>Host surface: a call set in the inspector, which a copy of the object keeps.</summary>
         public void AddPersistentListener(Object target, string method, params object[] args) => persistent.Add((target, method, args));
