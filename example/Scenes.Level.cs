@@ -25,7 +25,7 @@ public static partial class Scenes
         GameObject player = Player();
         GameObject cam = LevelCamera(player);
         Canvases(out GameObject winCanvas, out Image barline);
-        GameObject main = Main(player, barline);
+        GameObject main = LevelMain(player, barline);
         Course();
         Win(winCanvas, main, player);
         Obj("return_manager").Add<return_manager_level>(r => r.pause = GameObject.Find("Canvas_pause"));
@@ -166,7 +166,7 @@ public static partial class Scenes
 
     /// <summary>main: levels_manager with its bars, texts, controls and the p1..p4 types,
     /// test_mode_scenes, checkpoint_every_level with its icon and practice canvas.</summary>
-    static GameObject Main(GameObject player, Image barline)
+    static GameObject LevelMain(GameObject player, Image barline)
     {
         GameObject main = Obj("main");
         Transform panel = GameObject.Find("Canvas_pause").transform.Find("pause_panel");
