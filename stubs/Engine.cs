@@ -150,7 +150,7 @@ namespace UnityEngine
         public static void print(object message) => Debug.Log(message);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentValue;
@@ -201,7 +201,6 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public Transform Find(string name) => children.FirstOrDefault(c => c.name == name && !c.destroyed);
         public Transform FindChild(string name) => Find(name);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
 

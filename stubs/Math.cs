@@ -173,7 +173,6 @@ namespace UnityEngine
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Clamp01(float t) => t < 0 ? 0 : t > 1 ? 1 : t;
-        public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static float Abs(float f) => Math.Abs(f);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Min(params float[] values)

@@ -5,7 +5,7 @@ using Xunit;
 public class FinishTests : GameTest
 {
     static int Clones(string effect, string prefab) =>
-        GameObject.Find(effect).transform.Cast<Transform>().Count(t => t.name == prefab + "(Clone)");
+        Enumerable.Range(0, GameObject.Find(effect).transform.childCount).Count(i => GameObject.Find(effect).transform.GetChild(i).name == prefab + "(Clone)");
 
     void Win()
     {
