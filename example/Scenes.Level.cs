@@ -27,6 +27,9 @@ public static partial class Scenes
         Canvases(out GameObject winCanvas, out Image barline);
         GameObject main = LevelMain(player, barline);
         Course();
+        // The points the course can give, as levels_manager counts them on a win.
+        main.GetComponent<levels_manager>().point_in_all_level =
+            GameObject.FindGameObjectsWithTag("cointag").Length * 50 + GameObject.FindGameObjectsWithTag("coinstarstag").Length * 150;
         Win(winCanvas, main, player);
         Obj("return_manager").Add<return_manager_level>(r => r.pause = GameObject.Find("Canvas_pause"));
         GameObject black = Ui("black_scene", Ui("Canvas_black").transform);

@@ -90,7 +90,8 @@ public class LevelTests : GameTest
         Assert.Equal("Attempt :   2", Text("attempts_text"));
         Assert.Equal("jumps :   0", Text("jumps_text"));
         Assert.StartsWith("time :   00 : ", Text("times_text"));
-        Assert.Equal("point :   0000", Text("points_text"));
+        // 12 coins and 3 stars of the course, by the progress reached.
+        Assert.Equal("point :   " + ((int)(Find<levels_manager>("main").barline.fillAmount * (12 * 50 + 3 * 150))).ToString("D4"), Text("points_text"));
         Assert.Equal(Find<levels_manager>("main").barline.fillAmount, Find<UnityEngine.UI.Image>("fill_bar_normale").fillAmount);
         Assert.Equal(0, admob.Admob.Instance().interstitialsShown);
 
