@@ -19,7 +19,7 @@ namespace UnityEngine
         public static List<Action> scenes = new List<Action>();
         /// <summary>Called after each scene load with its build index.</summary>
         public static Action<int> sceneLoaded;
-        public static string dataPath = ".";
+        internal static string dataPath = ".";
         /// <summary>What the game printed (print, Debug.Log) and the errors its scripts threw.</summary>
         public static readonly List<string> log = new List<string>(), errors = new List<string>();
         public static bool echo;
