@@ -71,7 +71,7 @@ public class animation_platforme : MonoBehaviour
                 box[i + 8].transform.position = new Vector2(box[i].transform.position.x, box[i + 8].transform.position.y);
             }
             // Once the character is on the floor, the ceiling row is hidden.
-            if (GameObject.Find("char").GetComponent<controleur>().isground == true)
+            if (GameObject.Find("char") && GameObject.Find("char").GetComponent<controleur>().isground == true)
             {
                 for (int i = 8; i < 16; i++)
                 {

@@ -114,10 +114,10 @@ public class cameramovement : MonoBehaviour {
 					}
 					if (isintop == true && v3.y <= Screen.height / 2.5f) {
 						// Above y = 2 the camera drops at 7.5 units per second, then at 2.5 until
-						// y = 1.1, so the descent eases out.
+						// it passes the rest height 0.86, so the descent eases out.
 						if (transform.position.y >= 2f) {
 							transform.position = new Vector3 (transform.position.x, transform.position.y - Time.smoothDeltaTime * 7.5f, transform.position.z);
-						} else if (transform.position.y > 1.1f) {
+						} else if (transform.position.y >= 0.86f) {
 							transform.position = new Vector3 (transform.position.x, transform.position.y - Time.smoothDeltaTime * 2.5f, transform.position.z);
 						}
 					}
@@ -136,9 +136,9 @@ public class cameramovement : MonoBehaviour {
 						transform.position = new Vector3 (transform.position.x, transform.position.y - Time.smoothDeltaTime * 3.5f, transform.position.z);
 					}
 					if (isintop == true && v3.y >= Screen.height / 1.5f) {
-						if (transform.position.y < 4.8f) {
+						if (transform.position.y < 3.9f) {
 							transform.position = new Vector3 (transform.position.x, transform.position.y + Time.smoothDeltaTime * 7.5f, transform.position.z);
-						} else if (transform.position.y < 3.9f) {
+						} else if (transform.position.y <= 5.1f) {
 							transform.position = new Vector3 (transform.position.x, transform.position.y + Time.smoothDeltaTime * 2.5f, transform.position.z);
 						}
 					}

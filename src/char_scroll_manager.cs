@@ -174,8 +174,7 @@ public class char_scroll_manager : MonoBehaviour {
 		// The next button's width eases at half the rate of its height.
 		float newx_next = Mathf.Lerp(next_button.sizeDelta.x,width_zoom,Time.smoothDeltaTime * speed);
 		float new_scale_pastx = Mathf.Lerp(past_button.sizeDelta.x,width,Time.smoothDeltaTime * speed * 2.2f);
-		// The next button's height starts from the previous button's height, not its own.
-		float newy = Mathf.Lerp(past_button.sizeDelta.y,height_zoom,Time.smoothDeltaTime * speed * 2.2f);
+		float newy = Mathf.Lerp(next_button.sizeDelta.y,height_zoom,Time.smoothDeltaTime * speed * 2.2f);
 		float new_scale_pasty = Mathf.Lerp(past_button.sizeDelta.y,height,Time.smoothDeltaTime * speed * 2.2f);
 		// Snaps to the zoom size once within 0.5, since the lerp alone never lands on it exactly.
 		if(newx_next > width_zoom - 0.5f || newy > height_zoom - 0.5f){
@@ -185,9 +184,8 @@ public class char_scroll_manager : MonoBehaviour {
 		}else{
 			next_button.sizeDelta = new Vector2(newx_next,newy);
 		}
-		// Snapping the shrinking button whenever it is above base minus 0.5 sets it straight to
-		// base size, so it shrinks in a single frame.
-		if(new_scale_pastx > width - 0.5f || new_scale_pasty > height - 0.5f){
+		// The shrinking button snaps to base size once within 0.5 of it.
+		if(new_scale_pastx < width + 0.5f || new_scale_pasty < height + 0.5f){
 			new_scale_pasty = height;
 			new_scale_pastx = width;
 			past_button.sizeDelta = new Vector2(new_scale_pastx,new_scale_pasty);

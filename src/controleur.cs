@@ -44,6 +44,7 @@ public class controleur : MonoBehaviour
 	[HideInInspector]
 	public bool isground2;
 	bool istouchjumpingworld;
+	bool tap_down;
 	[HideInInspector]
 	public bool iszigzag;
 	[HideInInspector]
@@ -185,6 +186,11 @@ public class controleur : MonoBehaviour
 		// Input and movement are skipped while time is scaled, which also covers pause with
 		// timeScale 0.
 		if (Time.timeScale == 1.0f) {
+			// A tap lasts one frame, which may hold no physics step, so it is kept for the next
+			// FixedUpdate.
+			if (Input.GetMouseButtonDown (0)) {
+				tap_down = true;
+			}
 			bool is_destruct;
 			if (!test) {
 				is_destruct = game_manager.char_is_destroy;
@@ -365,7 +371,7 @@ public class controleur : MonoBehaviour
 		if (Time.timeScale == 1.0f) {
 			if (!test) {
 				if (!game_manager.char_is_destroy && play) {
-					if (Input.GetMouseButtonDown (0) && EventSystem.current.currentSelectedGameObject == null) {
+					if (tap_down && EventSystem.current.currentSelectedGameObject == null) {
 						if (istouchjumpingworld && !is_jumplikeflyup_and_down && (typejump == 0 || typejump == 3 || typejump == 2)) {
 							jump_force ();
 							if (game_manager.is_checkpoint) {
@@ -379,7 +385,7 @@ public class controleur : MonoBehaviour
 					}
 				}
 			} else if (play) {
-				if (Input.GetMouseButtonDown (0) && EventSystem.current.currentSelectedGameObject == null) {
+				if (tap_down && EventSystem.current.currentSelectedGameObject == null) {
 					if (istouchjumpingworld && !is_jumplikeflyup_and_down && (typejump == 0 || typejump == 3 || typejump == 2)) {
 						jump_force ();
 						if (game_manager.is_checkpoint) {
@@ -434,6 +440,7 @@ public class controleur : MonoBehaviour
 
 				}
 			}
+			tap_down = false;
 		}
 	}
 	/// <summary>
@@ -538,28 +545,28 @@ public class controleur : MonoBehaviour
 				coinvar++;
 				Destroy (collider2d.gameObject);
 			} else if (collider2d.tag == "flymode") {
-				// Mode switches set typejump before calling the camera and mode methods, because
+				// Mode switches set typejump before calling the speed and mode methods, because
 				// both read it; horizontal speed is then reset to the new mode speed.
 				typejump = 1;
-				change_mode_camera (typejump);
+				change_mode (typejump);
 				modefly ();
 				reg.velocity = Vector3.right * speed;
 				active_platforme_up_or_down ();
 			} else if (collider2d.tag == "simplejumpmode") {
 				typejump = 0;
-				change_mode_camera (typejump);
+				change_mode (typejump);
 				modejump_simple ();
 				reg.velocity = Vector3.right * speed;
 				active_platforme_up_or_down ();
 			} else if (collider2d.tag == "modejumpminor") {
 				typejump = 2;
-				change_mode_camera (typejump);
+				change_mode (typejump);
 				modejump_minor ();
 				reg.velocity = Vector3.right * speed;
 				active_platforme_up_or_down ();
 			} else if (collider2d.tag == "zigzagmode") {
 				typejump = 4;
-				change_mode_camera (typejump);
+				change_mode (typejump);
 				modezigzag ();
 				reg.velocity = Vector3.right * speed;
 				active_platforme_up_or_down ();
@@ -939,7 +946,7 @@ public class controleur : MonoBehaviour
 
 	/// <summary>
 	/// Sets both the player speed and the camera speed for a mode, plus the jump force; used at
-	/// startup.
+	/// startup and by the mode portals.
 	/// </summary>
 	void change_mode(int indexmode)
 	{
@@ -947,7 +954,7 @@ public class controleur : MonoBehaviour
 			cam_velocity.speed = speed=8.5f;
 			force = 900;
 		} else if(indexmode == 1){
-			speed = 10.5f;
+			cam_velocity.speed = speed = 10.5f;
 			force = 0;
 		} else if (indexmode == 2) {
 			cam_velocity.speed = speed=8.5f;

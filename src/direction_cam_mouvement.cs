@@ -132,9 +132,9 @@ public class direction_cam_mouvement : MonoBehaviour {
         Color portal1 = transform.FindChild("portal1").GetComponent<SpriteRenderer>().color;
         Color portal2 = transform.FindChild("portal2").GetComponent<SpriteRenderer>().color;
 
-		// Lerp toward 0 gets very close without reaching it; the step stops only once alpha
-		// reaches exactly 0.
-		if ( color_alpha.a > 0 && to_zero ) {
+		// Lerp toward 0 gets very close without reaching it, so the step stops just above 0, as
+		// go_to_up stops just below 1.
+		if ( color_alpha.a > .0000002f && to_zero ) {
             color_alpha.a = Mathf.Lerp(color_alpha.a, 0, Time.smoothDeltaTime * 15);
             transform.FindChild("circleguide").GetComponent<SpriteRenderer>().color = color_alpha;
             portal1.a = color_alpha.a;
@@ -163,8 +163,8 @@ public class direction_cam_mouvement : MonoBehaviour {
 		Vector3 v = new Vector3 ( new_x, new_y, new_z );
 		transform.localScale = v;
 		// Lerp toward first_size approaches from below and may never reach it exactly, so this
-		// test can stay false.
-		if ( v.x >= first_size.x && v.y >= first_size.y && v.z >= first_size.z ) {
+		// test, like the other end tests, allows a small margin.
+		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -190,7 +190,7 @@ public class direction_cam_mouvement : MonoBehaviour {
 
 
 
-		if ( v.x <= .1f && v.y <= .1f && v.z <= .1f ) {
+		if ( v.x <= .101f && v.y <= .101f && v.z <= .101f ) {
 			bool_size_down = false;
 		}
 
@@ -208,7 +208,7 @@ public class direction_cam_mouvement : MonoBehaviour {
 		float v1 = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
 		transform.position = new Vector3 ( V1.x, v1, V1.z );
 
-		if ( transform.position.y >= first_pos.y ) {
+		if ( transform.position.y >= first_pos.y - .001f ) {
 			bool_pos_up = false;
 		}
 
@@ -224,7 +224,7 @@ public class direction_cam_mouvement : MonoBehaviour {
 		float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
 		transform.position = new Vector3 ( V.x, y, V.z );
 
-		if ( y <= (first_pos.y - 5.0f) ) {
+		if ( y <= (first_pos.y - 5.0f) + .001f ) {
 			bool_pos_down = false;
 		}
 

@@ -113,8 +113,8 @@ public class double_jumpmouvement : MonoBehaviour {
 	IEnumerator go_to_zero ( ) {
 		yield return new WaitForSeconds ( 0 );
 		Color color_alpha = GetComponent <SpriteRenderer> ( ).color;
-		// The fade stops only when alpha hits 0 or to_zero goes false.
-		if ( color_alpha.a > 0 && to_zero ) {
+		// The fade stops once alpha is all but 0 or to_zero goes false.
+		if ( color_alpha.a > .0000002f && to_zero ) {
 			color_alpha.a = Mathf.Lerp ( color_alpha.a, 0, Time.smoothDeltaTime *15);
 			GetComponent <SpriteRenderer> ( ).color = color_alpha;
 			if ( transform.FindChild ( "circleguide" ) ) {
@@ -144,7 +144,7 @@ public class double_jumpmouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp ( z,first_size.z, Time.smoothDeltaTime*10);
 		Vector3 v = new Vector3 ( new_x, new_y, new_z );
 		transform.localScale = v;
-		if ( v.x >= first_size.x && v.y >= first_size.y && v.z >= first_size.z ) {
+		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -164,7 +164,7 @@ public class double_jumpmouvement : MonoBehaviour {
 		Vector3 v = new Vector3 ( new_x, new_y, new_z );
 		transform.localScale = v;
 
-		if ( v.x <= .1f && v.y <= .1f && v.z <= .1f ) {
+		if ( v.x <= .101f && v.y <= .101f && v.z <= .101f ) {
 			bool_size_down = false;
 		}
 	}
@@ -180,7 +180,7 @@ public class double_jumpmouvement : MonoBehaviour {
 		if ( V1.y < first_pos.y ) {
 			float v1 = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
 			transform.position = new Vector3 ( V1.x, v1, V1.z );
-			if ( transform.position.y >= first_pos.y ) {
+			if ( transform.position.y >= first_pos.y - .001f ) {
 				bool_pos_up = false;
 			}
 		}
@@ -197,7 +197,7 @@ public class double_jumpmouvement : MonoBehaviour {
 		float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
 		transform.position = new Vector3 ( V.x, y, V.z );
 
-		if ( y <= (first_pos.y - 5.0f) ) {
+		if ( y <= (first_pos.y - 5.0f) + .001f ) {
 			bool_pos_down = false;
 		}
 	}

@@ -125,7 +125,7 @@ public class enemy_mouvement : MonoBehaviour {
         Color color_alpha = GetComponent <SpriteRenderer> ( ).color;
 
 
-		if ( color_alpha.a > 0 && to_zero ) {
+		if ( color_alpha.a > .0000002f && to_zero ) {
 			color_alpha.a = Mathf.Lerp ( color_alpha.a, 0, Time.smoothDeltaTime* 35);
 			GetComponent <SpriteRenderer> ( ).color = color_alpha;
             if (transform.FindChild("enemy_final_backbox"))
@@ -155,7 +155,7 @@ public class enemy_mouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp ( z,first_size.z, Time.smoothDeltaTime*25);
 		Vector3 v = new Vector3 ( new_x, new_y, new_z );
 		transform.localScale = v;
-		if ( v.x >= first_size.x && v.y >= first_size.y && v.z >= first_size.z ) {
+		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -185,13 +185,13 @@ public class enemy_mouvement : MonoBehaviour {
 		Vector3 v = new Vector3 ( new_x, new_y, new_z );
 		transform.localScale = v;
 
-		// The end test is mirrored for negative y: y must rise to -0.1 or above.
+		// The end test is mirrored for negative y: y must rise to about -0.1 or above.
 		if ( transform.localScale.y > 0 ) {
-			if ( v.x <= .1f && v.y <= .1f && v.z <= .1f )
+			if ( v.x <= .101f && v.y <= .101f && v.z <= .101f )
 				bool_size_down = false;
 				} else 
 		if ( transform.localScale.y < 0 ) {
-			if ( v.x <= .1f && v.y >= -.1f && v.z <= .1f )
+			if ( v.x <= .101f && v.y >= -.101f && v.z <= .101f )
 				bool_size_down = false;
 		}
 	}
@@ -205,15 +205,15 @@ public class enemy_mouvement : MonoBehaviour {
 		float vux = UnityEngine.Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
 		transform.position = new Vector3 ( V1.x, vux, V1.z );
 
-		// With a flipped enemy the return is tested from above, so the flag clears once y is at or
-		// below first_pos.y.
+		// With a flipped enemy the return is tested from above, so the flag clears once y is down
+		// to about first_pos.y.
 		if ( transform.localScale.y > 0 ) {
-			if ( transform.position.y >= first_pos.y )
+			if ( transform.position.y >= first_pos.y - .001f )
 				bool_pos_up = false;
 
 		} else 
 		if ( transform.localScale.y < 0 ) {
-				if ( transform.position.y <= first_pos.y )
+				if ( transform.position.y <= first_pos.y + .001f )
 				bool_pos_up = false;
 		}
 
@@ -234,7 +234,7 @@ public class enemy_mouvement : MonoBehaviour {
 				// Factor 5 is slower than the other variants' 10.
 				float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *5f );
 				transform.position = new Vector3 ( V.x, y, V.z );
-				if ( y <= (first_pos.y - 5.0f) )
+				if ( y <= (first_pos.y - 5.0f) + .001f )
 					bool_pos_down = false;
 			}
 		} else 
@@ -242,7 +242,7 @@ public class enemy_mouvement : MonoBehaviour {
 				if ( V.y < first_pos.y+5.0f  ) {
 					float y = Mathf.Lerp ( V.y, first_pos.y+5.0f, Time.smoothDeltaTime *5f );
 					transform.position = new Vector3 ( V.x, y, V.z );
-					if ( y >= (first_pos.y + 5.0f) )
+					if ( y >= (first_pos.y + 5.0f) - .001f )
 					bool_pos_down = false;
 			}
 		}

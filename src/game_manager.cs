@@ -249,8 +249,15 @@ public static class saveloadmanager
             BinaryFormatter binary_formater = new BinaryFormatter();
             FileStream file_stream = new FileStream(Path.Combine(Application.persistentDataPath,
                     "7a8l9l5_7s2t3a4t1s.txt"), FileMode.Open);
-            data all_data = binary_formater.Deserialize(file_stream) as data;
-            file_stream.Close();
+            data all_data;
+            try
+            {
+                all_data = binary_formater.Deserialize(file_stream) as data;
+            }
+            finally
+            {
+                file_stream.Close();
+            }
 
             all_stats= all_data.stats_all_data;
         }
@@ -463,8 +470,15 @@ public static class saveloadmanager
             BinaryFormatter binary_formater = new BinaryFormatter();
             FileStream file_stream = new FileStream(Path.Combine(Application.persistentDataPath,
                     "jsdhfjhsvzr2s5sf5b.txt"), FileMode.Open);
-            data all_data = binary_formater.Deserialize(file_stream) as data;
-            file_stream.Close();
+            data all_data;
+            try
+            {
+                all_data = binary_formater.Deserialize(file_stream) as data;
+            }
+            finally
+            {
+                file_stream.Close();
+            }
 
             all_level = all_data.levels_data;
             char_data = all_data.char_data;

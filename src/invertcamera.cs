@@ -52,6 +52,7 @@ public class invertcamera : MonoBehaviour
             this.transform.localRotation = rota;
 
             this.transform.localPosition = new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, 20);
+            z = 20;
         }
     }
 
@@ -74,7 +75,7 @@ public class invertcamera : MonoBehaviour
                 this.transform.localPosition = new Vector3(this.transform.localPosition.x, this.transform.localPosition.y, 20);
                 is_invert = false;
             }
-            if (this.transform.localRotation.y >= 180)
+            if (this.transform.localRotation.eulerAngles.y >= 180)
             {
                 this.transform.localRotation = rota;
             }

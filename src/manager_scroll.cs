@@ -494,9 +494,8 @@ public class manager_scroll : MonoBehaviour {
 			float tempwidth = Mathf.Lerp(next_cell_rect.sizeDelta.x, width_zoom-1, Time.smoothDeltaTime * changesize);
 			float tempwidthsec = Mathf.Lerp(previous_cell_rect.sizeDelta.x, width, Time.smoothDeltaTime * changesize);
 			
-			// Height grows 3.6 times faster than width, and both heights start from the previous
-			// card's size.
-			float tempheight = Mathf.Lerp(previous_cell_rect.sizeDelta.y, height_zoom-1, Time.smoothDeltaTime * changesize *3.6f); //si width > largeur 
+			// Height grows 3.6 times faster than width.
+			float tempheight = Mathf.Lerp(next_cell_rect.sizeDelta.y, height_zoom-1, Time.smoothDeltaTime * changesize *3.6f); //si width > largeur 
 			float tempheightsec = Mathf.Lerp(previous_cell_rect.sizeDelta.y, height, Time.smoothDeltaTime * changesize);
 			
 			

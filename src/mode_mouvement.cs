@@ -129,7 +129,7 @@ public class mode_mouvement : MonoBehaviour {
 	IEnumerator go_to_zero(){
 		yield return new WaitForSeconds(0.0f);
 		Color color_alpha = transform.FindChild("circleguide").GetComponent<SpriteRenderer>().color;
-		if(color_alpha.a > 0 && to_zero){
+		if(color_alpha.a > 0.0000002f && to_zero){
 			color_alpha.a = Mathf.Lerp(color_alpha.a, 0f, Time.smoothDeltaTime*15);
 			transform.FindChild("circleguide").GetComponent<SpriteRenderer>().color = color_alpha;
 			if(transform.FindChild("portal")){
@@ -157,7 +157,7 @@ public class mode_mouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp(z, first_size.z, Time.smoothDeltaTime*25);
 		Vector3 new_scale = new Vector3(new_x, new_y, new_z);
 		transform.localScale = new_scale;
-		if(new_scale.x >= first_size.x  && new_scale.y >= first_size.y && new_scale.z >= first_size.z){
+		if(new_scale.x >= first_size.x - 0.001f && new_scale.y >= first_size.y - 0.001f && new_scale.z >= first_size.z - 0.001f){
 			bool_size_up = false;
 		}
 	}
@@ -165,7 +165,7 @@ public class mode_mouvement : MonoBehaviour {
 	IEnumerator size_to_zero(){
 		yield return new WaitForSeconds(0.0f);
 		float x = transform.localScale.x;
-		// Shrinks toward 0.1 rather than 0. The flag clears once every axis is at or below 0.1.
+		// Shrinks toward 0.1 rather than 0. The flag clears once every axis is at or about 0.1.
 		float new_x = Mathf.Lerp(x, 0.1f, Time.smoothDeltaTime*25);
 		float y = transform.localScale.y;
 		float new_y = Mathf.Lerp(y, 0.1f, Time.smoothDeltaTime*25);
@@ -173,7 +173,7 @@ public class mode_mouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp(z, 0.1f, Time.smoothDeltaTime*25);
 		Vector3 new_scale = new Vector3(new_x, new_y, new_z);
 		transform.localScale = new_scale;
-		if(new_scale.x <= 0.1f  && new_scale.y <= 0.1f && new_scale.z <= 0.1f){
+		if(new_scale.x <= 0.101f  && new_scale.y <= 0.101f && new_scale.z <= 0.101f){
 			bool_size_down = false;
 		}
 	}
@@ -184,7 +184,7 @@ public class mode_mouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp(new_pos.y, first_pos.y, Time.smoothDeltaTime * 25);
 		new_pos = new Vector3(new_pos.x, new_y, new_pos.z);
 		transform.position = new_pos;
-		if(transform.position.y >= first_pos.y ){
+		if(transform.position.y >= first_pos.y - 0.001f){
 			bool_pos_up = false;
 		}
 	}
@@ -195,7 +195,7 @@ public class mode_mouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp(new_pos.y, first_pos.y-5, Time.smoothDeltaTime * 25);
 		new_pos = new Vector3(new_pos.x, new_y, new_pos.z);
 		transform.position = new_pos;
-		if(new_y <= first_pos.y-5){
+		if(new_y <= first_pos.y-5 + 0.001f){
 			bool_pos_down = false;
 		}
 	}

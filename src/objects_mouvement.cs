@@ -108,7 +108,7 @@ public class objects_mouvement : MonoBehaviour {
 	IEnumerator go_to_zero(){
 		yield return new WaitForSeconds(0.0f);
 		Color color_alpha = GetComponent<SpriteRenderer>().color;
-		if(color_alpha.a > 0 && to_zero){
+		if(color_alpha.a > 0.0000002f && to_zero){
 			color_alpha.a = Mathf.Lerp(color_alpha.a, 0f, Time.smoothDeltaTime*15);
 			GetComponent<SpriteRenderer>().color = color_alpha;
 			if(transform.FindChild("backbox")){
@@ -133,7 +133,7 @@ public class objects_mouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp(z, first_size.z, Time.smoothDeltaTime*10);
 		Vector3 new_scale = new Vector3(new_x, new_y, new_z);
 		transform.localScale = new_scale;
-		if(new_scale.x >= first_size.x  && new_scale.y >= first_size.y && new_scale.z >= first_size.z){
+		if(new_scale.x >= first_size.x - 0.001f && new_scale.y >= first_size.y - 0.001f && new_scale.z >= first_size.z - 0.001f){
 			bool_size_up = false;
 		}
 	}
@@ -156,14 +156,14 @@ public class objects_mouvement : MonoBehaviour {
 		float new_z = Mathf.Lerp(z, 0.1f, Time.smoothDeltaTime*10);
 		Vector3 new_scale = new Vector3(new_x, new_y, new_z);
 		transform.localScale = new_scale;
-		// The completion test follows the sign of the new y: at most 0.1 when positive, at least
-		// -0.1 when negative.
+		// The completion test follows the sign of the new y: about 0.1 or less when positive,
+		// about -0.1 or more when negative.
 		if(transform.localScale.y > 0){
-			if(new_scale.x <= 0.1f  && new_scale.y <= 0.1f && new_scale.z <= 0.1f){
+			if(new_scale.x <= 0.101f  && new_scale.y <= 0.101f && new_scale.z <= 0.101f){
 				bool_size_down = false;
 			}
 		}else if(transform.localScale.y < 0){
-			if(new_scale.x <= 0.1f  && new_scale.y >= -0.1f && new_scale.z <= 0.1f){
+			if(new_scale.x <= 0.101f  && new_scale.y >= -0.101f && new_scale.z <= 0.101f){
 				bool_size_down = false;
 			}
 		}
@@ -178,11 +178,11 @@ public class objects_mouvement : MonoBehaviour {
 		// platformetag comes back up from below. platformetag2 comes back down from above, so its
 		// test is reversed. Any other tag never clears bool_pos_up here.
 		if(tag=="platformetag" || tag == "zig_enemy" ){
-			if(transform.position.y >= first_pos.y ){
+			if(transform.position.y >= first_pos.y - 0.001f){
 				bool_pos_up = false;
 			}
 		}else if(tag=="platformetag2" || tag == "zig_enemy" ){
-			if(transform.position.y <= first_pos.y ){
+			if(transform.position.y <= first_pos.y + 0.001f){
 				bool_pos_up = false;
 			}
 		}
@@ -198,7 +198,7 @@ public class objects_mouvement : MonoBehaviour {
 				float new_y = Mathf.Lerp(new_pos.y, first_pos.y-5, Time.smoothDeltaTime * 10);
 				new_pos = new Vector3(new_pos.x, new_y, new_pos.z);
 				transform.position = new_pos;
-				if(transform.position.y <= first_pos.y-5){
+				if(transform.position.y <= first_pos.y-5 + 0.001f){
 					bool_pos_down = false;
 				}
 			}
@@ -208,7 +208,7 @@ public class objects_mouvement : MonoBehaviour {
 				float new_y = Mathf.Lerp(new_pos.y, first_pos.y+5, Time.smoothDeltaTime * 10);
 				new_pos = new Vector3(new_pos.x, new_y, new_pos.z);
 				transform.position = new_pos;
-				if(transform.position.y >= first_pos.y+5){
+				if(transform.position.y >= first_pos.y+5 - 0.001f){
 					bool_pos_down = false;
 				}
 			}

@@ -49,6 +49,9 @@ public class DecorTests : GameTest
         Assert.True(tile.Find("backbox").GetComponent<SpriteRenderer>().color == Palette(14, 0));
         ParticleSystem particles = tile.Find("Particle System").GetComponent<ParticleSystem>();
         Assert.True(particles.emission.enabled && particles.startColor == Palette(14, 0));
+        // The direction portal grown back at the right edge ends its animation.
+        direction_cam_mouvement portal = Find<direction_cam_mouvement>("invert_direction");
+        RunUntil(() => !portal.to_up, 0.5f);
 
         RunUntil(() => Find<invertcamera>("Main Camera").is_invert);
         RunUntil(() => !Find<invertcamera>("Main Camera").is_invert, 3);
@@ -57,6 +60,8 @@ public class DecorTests : GameTest
         RunUntil(() => Find<invertcamera>("Main Camera").is_return);
         RunUntil(() => !Find<invertcamera>("Main Camera").is_return, 3);
         Assert.Equal(0, Cam.transform.eulerAngles.y, 1);
+        // Its fade and shrink on the way out end too.
+        RunUntil(() => !portal.to_zero, 1.5f);
         Assert.Empty(Host.errors);
     }
 
