@@ -69,6 +69,9 @@ public class PracticeTests : GameTest
         RunUntil(() => GameObject.Find("complete_practice_level") != null, 30);
         Host.Frame();
         Assert.Equal("practice", Find<UnityEngine.UI.Image>("practice_sprite").sprite.name);
+        // The practice run's time is counted once.
+        int seconds = (int)Find<AudioSource>("Audio Source music").clip.length;
+        Assert.Equal($"time :   {seconds / 60:00} : {seconds % 60:00}", Find<iswin_csharp2>("iswin").complete_practice_level.transform.Find("times_text").GetComponent<UnityEngine.UI.Text>().text);
         Assert.Empty(game_manager.checkpoint_level);
         Assert.Equal(1f, game_manager.all_levels[1].complet_level_checkpoint);
         Assert.Empty(Host.errors);
