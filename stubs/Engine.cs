@@ -202,7 +202,7 @@ namespace UnityEngine
         public Transform Find(string name) => children.FirstOrDefault(c => c.name == name && !c.destroyed);
         public Transform FindChild(string name) => Find(name);
 
-        public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
+        internal Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
 
         public Vector3 position
         {
@@ -267,7 +267,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float deltaTime => Host.FrameSeconds * timeScale;
+        internal static float deltaTime => Host.FrameSeconds * timeScale;
         public static float smoothDeltaTime => deltaTime;
     }
 
