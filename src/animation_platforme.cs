@@ -28,10 +28,10 @@ public class animation_platforme : MonoBehaviour
         // same jump used when a tile is recycled.
         for (int i = 0; i < 8; i++)
         {
-            box[i] = Instantiate(prefab) as GameObject;
+            box[i] = Instantiate(prefab);
             box[i].transform.position = new Vector3(x_decal, -3.757502f, 0f);
             box[i].transform.parent = all_prefab_parent.transform;
-            box[i + 8] = Instantiate(prefab) as GameObject;
+            box[i + 8] = Instantiate(prefab);
             box[i + 8].transform.position = new Vector3(box[i].transform.position.x, 10.12f, 0f);
             // A negative y scale flips the ceiling tile upside down.
             box[i + 8].transform.localScale = new Vector3(1f, -1f, 1f);

@@ -54,7 +54,7 @@ public class cameramovement : MonoBehaviour {
 		isintop = false;
 		// Only the selected prefab is instantiated and parented to the camera; the array slot then
 		// holds the clone.
-		background[numero_background - 1] = (GameObject)Instantiate (background[numero_background - 1]);
+		background[numero_background - 1] = Instantiate (background[numero_background - 1]);
 		background [numero_background - 1].transform.parent = transform;
 		Vector3 background_position = new Vector3 (0, 0, 0);
 		if (GetComponent<invertcamera> ().simple_direction == true) {

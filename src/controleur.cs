@@ -869,7 +869,7 @@ public class controleur : MonoBehaviour
 		{ 
 			reg.velocity = new Vector2 (reg.velocity.x, f/100);
 		}else{
-			reg.AddForce (new Vector3 (reg.velocity.x, (float)f, 0));}
+			reg.AddForce (new Vector3 (reg.velocity.x, f, 0));}
 		isground = false;
 		rounded = true;
 		jumped = true;
@@ -889,7 +889,7 @@ public class controleur : MonoBehaviour
 		}
 		particlechar0.SetActive (true);
 		reg.velocity = Vector3.right * speed;
-		reg.AddForce (new Vector3 (reg.velocity.x, (float)-f, 0));
+		reg.AddForce (new Vector3 (reg.velocity.x, -f, 0));
 		isground = false;
 		rounded = true;
 		jumped = true;

@@ -202,7 +202,7 @@ public class enemy_mouvement : MonoBehaviour {
 	IEnumerator pos_up ( ) {
 		yield return new WaitForSeconds ( 0 );
 		Vector3 V1 = transform.position;
-		float vux = UnityEngine.Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
+		float vux = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
 		transform.position = new Vector3 ( V1.x, vux, V1.z );
 
 		// With a flipped enemy the return is tested from above, so the flag clears once y is down

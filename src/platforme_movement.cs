@@ -18,7 +18,7 @@ public class platforme_movement : MonoBehaviour
         box = new GameObject[16];
         for (int i = 0; i < 16; ++i)
         {
-            box[i] = Instantiate(Prefab) as GameObject;
+            box[i] = Instantiate(Prefab);
             box[i].transform.parent = parent_all_prefabs.transform;
             if (i > 7)
             {
