@@ -13,10 +13,8 @@ public class build_object_script : MonoBehaviour {
     /// </summary>
     public void object_build()
     {
-        Vector3 vect;
         float ypos = ((Mathf.Abs(transform.localScale.y) - 1) * (y1 - y)) + y;
-        vect = new Vector3(transform.position.x, ypos, transform.position.z);
-        transform.position = vect;
+        transform.position = new Vector3(transform.position.x, ypos, transform.position.z);
 
     }
 

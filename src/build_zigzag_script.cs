@@ -10,8 +10,7 @@ public class build_zigzag_script : MonoBehaviour {
      /// </summary>
      public void BuildObject()
     {
-        Vector3 vect = new Vector3(transform.position.x, y, transform.position.z);
-        transform.position = vect;
+        transform.position = new Vector3(transform.position.x, y, transform.position.z);
     }
 
     /// <summary>
@@ -23,8 +22,7 @@ public class build_zigzag_script : MonoBehaviour {
         float y = 0;
         float y2 = 0;
 
-        string obj_name = name;
-        obj_name = obj_name.Substring(4, 2);
+        string obj_name = name.Substring(4, 2);
 
         if (obj_name == "up")
         {
@@ -37,8 +35,7 @@ public class build_zigzag_script : MonoBehaviour {
             y = -0.7f;
         }
 
-        var vect = new Vector3(y2, y, 1);
-        transform.localScale = vect;
+        transform.localScale = new Vector3(y2, y, 1);
     }
 
     /// <summary>
@@ -46,12 +43,7 @@ public class build_zigzag_script : MonoBehaviour {
     /// </summary>
     public void build_invert()
     {
-        Vector3 vect;
-        float a = transform.localScale.x;
-        float b = transform.localScale.y;
-
-        vect = new Vector3(-1 * a, b, 1);
-        transform.localScale = vect;
+        transform.localScale = new Vector3(-1 * transform.localScale.x, transform.localScale.y, 1);
 
 
 

@@ -165,7 +165,6 @@ public class char_fly_scroll_manager : MonoBehaviour {
 	}
 
 	void lerp_size_min(){
-		float speed = 16.5f;
 		for(int i = 0;i < nombre_level;i++){
 			transform.GetChild(i).GetComponent<RectTransform>().localScale = new Vector2(0.55f,0.55f);
 		}

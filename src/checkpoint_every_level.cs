@@ -143,7 +143,7 @@ public class checkpoint_every_level : MonoBehaviour
 
             if (GameObject.Find("top_left"))
             {
-                Destroy(GameObject.Find("top_left").gameObject);
+                Destroy(GameObject.Find("top_left"));
             }
             int index_scene = SceneManager.GetActiveScene().buildIndex;
 
@@ -186,7 +186,7 @@ public class checkpoint_every_level : MonoBehaviour
             int index_color_change = cam.transform.FindChild("changecolorload").GetComponent<change_color_cam>().index;
             // The snapshot order must match the constructor: position, euler rotation, scale,
             // movement type, music sample position, bar fill, camera-invert flag, colour index.
-            checkpoint_list checkpoint_this = new checkpoint_list(char_transform.position, new Vector3(char_transform.eulerAngles.x, char_transform.eulerAngles.y, char_transform.eulerAngles.z), char_transform.localScale, type_char, audio.timeSamples, barline_fill.fillAmount, is_invert, index_color_change);
+            checkpoint_list checkpoint_this = new checkpoint_list(char_transform.position, char_transform.eulerAngles, char_transform.localScale, type_char, audio.timeSamples, barline_fill.fillAmount, is_invert, index_color_change);
             int index_checkpoint = game_manager.checkpoint_level.Count;
             // Inserting at Count is the same as appending, so the newest checkpoint is always at
             // Count - 1.
@@ -243,17 +243,15 @@ public class checkpoint_every_level : MonoBehaviour
                 // Music resumes at the saved sample offset, not at seconds, so it stays in step
                 // with the restored position.
                 GameObject.Find("Audio Source music").GetComponent<AudioSource>().timeSamples = checkpoint_this.checkpoint_secound_music;
-                Vector3 rotationy = checkpoint_this.rotation;
-                Quaternion rotationy_2 = GameObject.Find("char").transform.rotation;
+                Quaternion char_rotation = GameObject.Find("char").transform.rotation;
                 // The saved euler angles are written onto a copy of the current rotation and then
                 // assigned back, since a Quaternion is a value type.
-                rotationy_2.eulerAngles = rotationy;
-                Vector3 scale_1 = checkpoint_this.scale;
+                char_rotation.eulerAngles = checkpoint_this.rotation;
                 GameObject.Find("char").transform.parent.position = checkpoint_this.postion;
                 GameObject.Find("char").transform.localPosition = Vector3.zero;
-                GameObject.Find("char").transform.rotation = rotationy_2;
+                GameObject.Find("char").transform.rotation = char_rotation;
                 GameObject.Find("char").GetComponent<controleur>().typejump = checkpoint_this.type_char;
-                GameObject.Find("char").transform.localScale = scale_1;
+                GameObject.Find("char").transform.localScale = checkpoint_this.scale;
                 change_color_cam color_cam = GameObject.Find("Main Camera").transform.FindChild("changecolorload").GetComponent<change_color_cam>();
                 // This check always holds inside the outer Count > 0 branch.
                 if (game_manager.checkpoint_level.Count >= 1)

@@ -279,7 +279,7 @@ public class controleur : MonoBehaviour
 
 						}
 						if (maxangle <= 0) {
-							maxangle = Time.smoothDeltaTime * 0;
+							maxangle = 0;
 							minangle = maxangle;
 						}
 						Quaternion angletr = this.transform.rotation;
@@ -620,7 +620,7 @@ public class controleur : MonoBehaviour
 				GameObject.Find ("iswin").transform.GetChild (4).transform.position = new Vector3 (posx , posy ,1);
 
 			} else if (collider2d.tag == "invert_direction") {
-				cam.GetComponent<invertcamera> ().is_invert = true;;
+				cam.GetComponent<invertcamera> ().is_invert = true;
 				float posx = GameObject.Find ("iswin").transform.GetChild (4).transform.position.x;
 				float posy = GameObject.Find ("iswin").transform.GetChild (4).transform.position.y;
 				GameObject.Find ("iswin").transform.GetChild (4).transform.position = new Vector3 (posx , posy ,-1);
@@ -1180,10 +1180,8 @@ public class controleur : MonoBehaviour
 	void change_sprite()
 	{
 		if (!test) {
-			string sprite_simple = game_manager.all_char [game_manager.all_paremetres.index_char].source_simple;
-			Sprite sprite_to_char = Resources.Load<Sprite> (sprite_simple);
-			string sprite_fly = game_manager.all_char [game_manager.all_paremetres.index_char_fly].source_fly;
-			Sprite sprite_to_char_fly = Resources.Load<Sprite> (sprite_fly);
+			Sprite sprite_to_char = Resources.Load<Sprite> (game_manager.all_char [game_manager.all_paremetres.index_char].source_simple);
+			Sprite sprite_to_char_fly = Resources.Load<Sprite> (game_manager.all_char [game_manager.all_paremetres.index_char_fly].source_fly);
 			if (typejump == 0 || typejump == 2) {
 				transform.GetComponent<SpriteRenderer> ().sprite = sprite_to_char;
 				transform.FindChild ("sprite").GetComponent<SpriteRenderer> ().sprite = sprite_to_char;
@@ -1200,10 +1198,8 @@ public class controleur : MonoBehaviour
 				}
 			}
 		} else {
-			string sprite_to_char_str = "textures/char/charactere-test";
-			Sprite sprite_to_char = Resources.Load<Sprite> (sprite_to_char_str);
-			string sprite_to_char_fly_str = "textures/char/charachtere_fly";
-			Sprite sprite_to_char_fly = Resources.Load<Sprite> (sprite_to_char_fly_str);
+			Sprite sprite_to_char = Resources.Load<Sprite> ("textures/char/charactere-test");
+			Sprite sprite_to_char_fly = Resources.Load<Sprite> ("textures/char/charachtere_fly");
 			if (typejump == 0 || typejump == 2) {
 				transform.FindChild ("sprite").GetComponent<SpriteRenderer> ().sprite = sprite_to_char;
 				transform.GetComponent<SpriteRenderer> ().sprite = sprite_to_char;

@@ -51,7 +51,7 @@ public class flash_win_script : MonoBehaviour {
         // complete_flashing gates the coroutine so only one spawn step is in flight at a time.
         if (complete_flashing) {
 
-            StartCoroutine(waitsecound_ajouter_flash()); ;
+            StartCoroutine(waitsecound_ajouter_flash());
         
         
         }

@@ -364,7 +364,7 @@ public static class saveloadmanager
         else
         {
             file_stream = new FileStream(Path.Combine(Application.persistentDataPath,
-             "jsdhfjhsvzr2s5sf5b.txt"), FileMode.Create); ;
+             "jsdhfjhsvzr2s5sf5b.txt"), FileMode.Create);
         }
         //serialization
 

@@ -35,27 +35,27 @@ public class gotolevelmenu : MonoBehaviour
         int nombre_star_level = game_manager.all_levels[index_level - 4].stars;
         if (nombre_star_level == 0)
         {
-            star1.gameObject.SetActive(false);
-            star2.gameObject.SetActive(false);
-            star3.gameObject.SetActive(false);
+            star1.SetActive(false);
+            star2.SetActive(false);
+            star3.SetActive(false);
         }
         else if (nombre_star_level == 1)
         {
-            star1.gameObject.SetActive(true);
-            star2.gameObject.SetActive(false);
-            star3.gameObject.SetActive(false);
+            star1.SetActive(true);
+            star2.SetActive(false);
+            star3.SetActive(false);
         }
         else if (nombre_star_level == 2)
         {
-            star1.gameObject.SetActive(true);
-            star2.gameObject.SetActive(true);
-            star3.gameObject.SetActive(false);
+            star1.SetActive(true);
+            star2.SetActive(true);
+            star3.SetActive(false);
         }
         else if (nombre_star_level == 3)
         {
-            star1.gameObject.SetActive(true);
-            star2.gameObject.SetActive(true);
-            star3.gameObject.SetActive(true);
+            star1.SetActive(true);
+            star2.SetActive(true);
+            star3.SetActive(true);
         }
 
     }

@@ -37,10 +37,8 @@ public class sprite_fly : MonoBehaviour
                 {
                     // The base sprite uses index_char while the fly sprite uses index_char_fly, so
                     // the two can come from different characters.
-                    string source = game_manager.all_char[game_manager.all_paremetres.index_char].source_simple;
-                    Sprite char_base = Resources.Load<Sprite>(source);
-                    string source1 = game_manager.all_char[game_manager.all_paremetres.index_char_fly].source_fly;
-                    Sprite char_fly = Resources.Load<Sprite>(source1);
+                    Sprite char_base = Resources.Load<Sprite>(game_manager.all_char[game_manager.all_paremetres.index_char].source_simple);
+                    Sprite char_fly = Resources.Load<Sprite>(game_manager.all_char[game_manager.all_paremetres.index_char_fly].source_fly);
                     if (player_char.GetComponent<controleur>().typejump == 4)
                     {
                         // Ship sprites are loaded by path suffix, e.g. index_zigzag 2 loads
@@ -64,10 +62,8 @@ public class sprite_fly : MonoBehaviour
                 else
                 {
                     // Test mode uses fixed resource paths instead of the saved character choice.
-                    string source = "textures/char/charactere-test";
-                    Sprite char_base = Resources.Load<Sprite>(source);
-                    string source1 = "textures/char/charachtere_fly";
-                    Sprite char_fly = Resources.Load<Sprite>(source1);
+                    Sprite char_base = Resources.Load<Sprite>("textures/char/charactere-test");
+                    Sprite char_fly = Resources.Load<Sprite>("textures/char/charachtere_fly");
                     if (player_char.GetComponent<controleur>().typejump == 4)
                     {
                         player_char.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("textures/char/ship" + player_char.GetComponent<controleur>().index_zigzag);

@@ -25,8 +25,7 @@ public class sprite_jump : MonoBehaviour {
                 {
                     // all_char is indexed by the saved index_char, so that index must be within
                     // the character list.
-                    string source = game_manager.all_char[game_manager.all_paremetres.index_char].source_simple;
-                    Sprite char_base = Resources.Load<Sprite>(source);
+                    Sprite char_base = Resources.Load<Sprite>(game_manager.all_char[game_manager.all_paremetres.index_char].source_simple);
 
                     player = GameObject.Find("char");
                     player.transform.FindChild("sprite").GetComponent<SpriteRenderer>().sprite = char_base;
@@ -37,8 +36,7 @@ public class sprite_jump : MonoBehaviour {
                 else
                 {
                     // Test mode uses a fixed character sprite path instead of the saved choice.
-                    string source = "textures/char/charactere-test";
-                    Sprite char_base = Resources.Load<Sprite>(source);
+                    Sprite char_base = Resources.Load<Sprite>("textures/char/charactere-test");
 
                     player = GameObject.Find("char");
                     player.transform.FindChild("sprite").GetComponent<SpriteRenderer>().sprite = char_base;
