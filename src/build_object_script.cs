@@ -24,45 +24,45 @@ public class build_object_script : MonoBehaviour {
     /// </summary>
     public void Scale_Build()
     {
-        float y = 0;
-        float y2 = 0;
+        float y_scale = 0;
+        float x_scale = 0;
 
         if (tag == "platformetag")
         {
-            y2 = 1;
-            y = 1;
+            x_scale = 1;
+            y_scale = 1;
         }
 
         if (tag == "enemydown")
         {
-            y2 = 0.35f;
-            y = -0.24f;
+            x_scale = 0.35f;
+            y_scale = -0.24f;
         }
 
         if (tag == "jumplikeflyup")
         {
-            y2 = 0.25f;
-            y = 0.15f;
+            x_scale = 0.25f;
+            y_scale = 0.15f;
         }
 
         if (tag == "platformetag2")
         {
-            y2 = 1;
-            y = -1;
+            x_scale = 1;
+            y_scale = -1;
         }
         if (tag == "enemyup")
         {
-            y2 = 0.35f;
-            y = 0.24f;
+            x_scale = 0.35f;
+            y_scale = 0.24f;
         }
 
         if (tag == "jumplikeflydown")
         {
-            y2 = 0.25f;
-            y = -0.15f;
+            x_scale = 0.25f;
+            y_scale = -0.15f;
         }
 
-        transform.localScale = new Vector3(y2, y, transform.localScale.z);
+        transform.localScale = new Vector3(x_scale, y_scale, transform.localScale.z);
 
     }
 

@@ -19,23 +19,23 @@ public class build_zigzag_script : MonoBehaviour {
     /// </summary>
     public void BuildScale()
     {
-        float y = 0;
-        float y2 = 0;
+        float y_scale = 0;
+        float x_scale = 0;
 
         string obj_name = name.Substring(4, 2);
 
         if (obj_name == "up")
         {
-            y2 = 0.7f;
-            y = 0.7f;
+            x_scale = 0.7f;
+            y_scale = 0.7f;
         }
         else if (obj_name == "dn")
         {
-            y2 = 0.7f;
-            y = -0.7f;
+            x_scale = 0.7f;
+            y_scale = -0.7f;
         }
 
-        transform.localScale = new Vector3(y2, y, 1);
+        transform.localScale = new Vector3(x_scale, y_scale, 1);
     }
 
     /// <summary>

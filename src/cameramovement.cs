@@ -23,7 +23,7 @@ public class cameramovement : MonoBehaviour {
 	public GameObject platforme_decore;
 	public GameObject caract;
 	public GameObject senseur_mouvement;
-	private controleur c;
+	private controleur char_controleur;
 	private Rigidbody2D rigicaract;
 	private bool isintop;
 	private top_right tp_right;
@@ -50,7 +50,7 @@ public class cameramovement : MonoBehaviour {
 			}
 		}
 		rigicaract = caract.GetComponent<Rigidbody2D> ();
-		c = caract.GetComponent<controleur> ();
+		char_controleur = caract.GetComponent<controleur> ();
 		isintop = false;
 		// Only the selected prefab is instantiated and parented to the camera; the array slot then
 		// holds the clone.
@@ -104,7 +104,7 @@ public class cameramovement : MonoBehaviour {
 
 				// Mode 0: the camera rises when the character passes two thirds of screen height
 				// and drops back when it falls below 1/(2.5) of it.
-				if (c.typejump == 0) {
+				if (char_controleur.typejump == 0) {
 					Vector3 v3 = Camera.main.WorldToScreenPoint (caract.transform.position);
 					// Example: with a 900 pixel high screen, the thresholds are 600 and 360
 					// pixels.
@@ -129,7 +129,7 @@ public class cameramovement : MonoBehaviour {
 					if (isintop == false) {
 						transform.localPosition = new Vector3 (transform.localPosition.x, 0.86f, transform.localPosition.z);
 					}
-				} else if (c.typejump == 2) {
+				} else if (char_controleur.typejump == 2) {
 					Vector3 v3 = Camera.main.WorldToScreenPoint (caract.transform.position);
 					if (v3.y <= Screen.height / 2.5f) {
 						isintop = true;
@@ -147,7 +147,7 @@ public class cameramovement : MonoBehaviour {
 					} else if (isintop == false) {
 						transform.localPosition = new Vector3 (transform.localPosition.x, 5.1f, transform.localPosition.z);
 					}
-				} else if (c.typejump == 1 || c.typejump == 4) {
+				} else if (char_controleur.typejump == 1 || char_controleur.typejump == 4) {
 					if (transform.localPosition.y > 2.8f) {
 						transform.position = new Vector3 (transform.position.x, transform.position.y - Time.smoothDeltaTime * 2f, transform.position.z);
 					}

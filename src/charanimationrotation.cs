@@ -5,20 +5,20 @@ using UnityEngine;
 /// </summary>
 public class charanimationrotation : MonoBehaviour {
 
-	private controleur c;
+	private controleur char_controleur;
 
 	// Use this for initialization
 	void Start () {
-		c = GetComponent<controleur> ();
+		char_controleur = GetComponent<controleur> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		if (c.isground == false) {
-			if (c.typejump == 0 || c.typejump == 3) {
+		if (char_controleur.isground == false) {
+			if (char_controleur.typejump == 0 || char_controleur.typejump == 3) {
 				if (game_manager.char_is_destroy == false) {
-					if (c.rounded == true || c.jumped == true) {
+					if (char_controleur.rounded == true || char_controleur.jumped == true) {
 						// Spin is clockwise in modes 0 and 3, counter-clockwise in mode 2, at 360
 						// degrees per second.
 						transform.Rotate (new Vector3 (0f, 0f, -90f) * Time.smoothDeltaTime * 4f);
@@ -26,20 +26,20 @@ public class charanimationrotation : MonoBehaviour {
 				}
 			}
 		}
-		if (c.isground2 == false) {
-			if (c.typejump == 2) {
+		if (char_controleur.isground2 == false) {
+			if (char_controleur.typejump == 2) {
 				if (game_manager.char_is_destroy == false) {
-					if (c.rounded == true || c.jumped == true) {
+					if (char_controleur.rounded == true || char_controleur.jumped == true) {
 						transform.Rotate (new Vector3 (0f, 0f, 90f) * Time.smoothDeltaTime * 4f);
 					}
 				}
 			}
 		}
-		if (c.isground == true || c.isground2 == true) {
-			if (c.typejump == 0 || c.typejump == 2 || c.typejump == 3) {
+		if (char_controleur.isground == true || char_controleur.isground2 == true) {
+			if (char_controleur.typejump == 0 || char_controleur.typejump == 2 || char_controleur.typejump == 3) {
 				if(game_manager.char_is_destroy == false){
 					// Always true given the check above; modes 1 and 4 never snap.
-					if (c.typejump != 1 && c.typejump != 4) {
+					if (char_controleur.typejump != 1 && char_controleur.typejump != 4) {
 						float rotationz = transform.rotation.eulerAngles.z;
 						Quaternion rot = new Quaternion ();
 						// Angles 0 to 75 and above 345 snap to 360; other bands snap to 90, 180

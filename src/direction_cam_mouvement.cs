@@ -160,11 +160,11 @@ public class direction_cam_mouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp ( y,first_size.y,Time.smoothDeltaTime*10 );
 		float z = transform.localScale.z;
 		float new_z = Mathf.Lerp ( z,first_size.z, Time.smoothDeltaTime*10);
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
 		// Lerp toward first_size approaches from below and may never reach it exactly, so this
 		// test, like the other end tests, allows a small margin.
-		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
+		if ( new_scale.x >= first_size.x - .001f && new_scale.y >= first_size.y - .001f && new_scale.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -185,12 +185,12 @@ public class direction_cam_mouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp ( y, .1f, Time.smoothDeltaTime * 10 );
 		float z = transform.localScale.z;
 		float new_z = Mathf.Lerp ( z, .1f, Time.smoothDeltaTime * 10 );
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
 
 
 
-		if ( v.x <= .101f && v.y <= .101f && v.z <= .101f ) {
+		if ( new_scale.x <= .101f && new_scale.y <= .101f && new_scale.z <= .101f ) {
 			bool_size_down = false;
 		}
 
@@ -203,10 +203,10 @@ public class direction_cam_mouvement : MonoBehaviour {
 
 	IEnumerator pos_up ( ) {
 		yield return new WaitForSeconds ( 0 );
-		Vector3 V1 = transform.position;
+		Vector3 pos = transform.position;
 		// Slides y back to the Awake position; only y changes, x and z keep their current values.
-		float v1 = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
-		transform.position = new Vector3 ( V1.x, v1, V1.z );
+		float new_y = Mathf.Lerp ( pos.y,first_pos.y,Time.smoothDeltaTime*25 );
+		transform.position = new Vector3 ( pos.x, new_y, pos.z );
 
 		if ( transform.position.y >= first_pos.y - .001f ) {
 			bool_pos_up = false;
@@ -219,12 +219,12 @@ public class direction_cam_mouvement : MonoBehaviour {
 
 	IEnumerator pos_down ( ) {
 		yield return new WaitForSeconds ( 0 );
-		Vector3 V = transform.position;
+		Vector3 pos = transform.position;
 		// Drops toward 5 units below the Awake y, in world space.
-		float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
-		transform.position = new Vector3 ( V.x, y, V.z );
+		float new_y = Mathf.Lerp ( pos.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
+		transform.position = new Vector3 ( pos.x, new_y, pos.z );
 
-		if ( y <= (first_pos.y - 5.0f) + .001f ) {
+		if ( new_y <= (first_pos.y - 5.0f) + .001f ) {
 			bool_pos_down = false;
 		}
 

@@ -142,9 +142,9 @@ public class double_jumpmouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp ( y,first_size.y,Time.smoothDeltaTime*10 );
 		float z = transform.localScale.z;
 		float new_z = Mathf.Lerp ( z,first_size.z, Time.smoothDeltaTime*10);
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
-		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
+		if ( new_scale.x >= first_size.x - .001f && new_scale.y >= first_size.y - .001f && new_scale.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -161,10 +161,10 @@ public class double_jumpmouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp ( y, .1f, Time.smoothDeltaTime * 10 );
 		float z = transform.localScale.z;
 		float new_z = Mathf.Lerp ( z, .1f, Time.smoothDeltaTime * 10 );
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
 
-		if ( v.x <= .101f && v.y <= .101f && v.z <= .101f ) {
+		if ( new_scale.x <= .101f && new_scale.y <= .101f && new_scale.z <= .101f ) {
 			bool_size_down = false;
 		}
 	}
@@ -174,12 +174,12 @@ public class double_jumpmouvement : MonoBehaviour {
 
 	IEnumerator pos_up ( ) {
 		yield return new WaitForSeconds ( 0 );
-		Vector3 V1 = transform.position;
+		Vector3 pos = transform.position;
 		// Unlike the portal variant, y moves only while below first_pos.y; at or above it the flag
 		// is never cleared here.
-		if ( V1.y < first_pos.y ) {
-			float v1 = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
-			transform.position = new Vector3 ( V1.x, v1, V1.z );
+		if ( pos.y < first_pos.y ) {
+			float new_y = Mathf.Lerp ( pos.y,first_pos.y,Time.smoothDeltaTime*25 );
+			transform.position = new Vector3 ( pos.x, new_y, pos.z );
 			if ( transform.position.y >= first_pos.y - .001f ) {
 				bool_pos_up = false;
 			}
@@ -192,12 +192,12 @@ public class double_jumpmouvement : MonoBehaviour {
 
 	IEnumerator pos_down ( ) {
 		yield return new WaitForSeconds ( 0 );
-		Vector3 V = transform.position;
+		Vector3 pos = transform.position;
 		// Target is fixed at 5 units below the start, whatever the current y.
-		float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
-		transform.position = new Vector3 ( V.x, y, V.z );
+		float new_y = Mathf.Lerp ( pos.y, first_pos.y-5.0f, Time.smoothDeltaTime *10 );
+		transform.position = new Vector3 ( pos.x, new_y, pos.z );
 
-		if ( y <= (first_pos.y - 5.0f) + .001f ) {
+		if ( new_y <= (first_pos.y - 5.0f) + .001f ) {
 			bool_pos_down = false;
 		}
 	}

@@ -153,9 +153,9 @@ public class enemy_mouvement : MonoBehaviour {
 		float new_y = Mathf.Lerp ( y, first_size.y,Time.smoothDeltaTime*25);
 		float z = transform.localScale.z;
 		float new_z = Mathf.Lerp ( z,first_size.z, Time.smoothDeltaTime*25);
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
-		if ( v.x >= first_size.x - .001f && v.y >= first_size.y - .001f && v.z >= first_size.z - .001f ) {
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
+		if ( new_scale.x >= first_size.x - .001f && new_scale.y >= first_size.y - .001f && new_scale.z >= first_size.z - .001f ) {
 			bool_size_up = false;
 		}
 
@@ -182,16 +182,16 @@ public class enemy_mouvement : MonoBehaviour {
 		float z = transform.localScale.z;
 		// z uses factor 10 while x and y use 25.
 		float new_z = Mathf.Lerp ( z, .1f, Time.smoothDeltaTime * 10 );
-		Vector3 v = new Vector3 ( new_x, new_y, new_z );
-		transform.localScale = v;
+		Vector3 new_scale = new Vector3 ( new_x, new_y, new_z );
+		transform.localScale = new_scale;
 
 		// The end test is mirrored for negative y: y must rise to about -0.1 or above.
 		if ( transform.localScale.y > 0 ) {
-			if ( v.x <= .101f && v.y <= .101f && v.z <= .101f )
+			if ( new_scale.x <= .101f && new_scale.y <= .101f && new_scale.z <= .101f )
 				bool_size_down = false;
 				} else 
 		if ( transform.localScale.y < 0 ) {
-			if ( v.x <= .101f && v.y >= -.101f && v.z <= .101f )
+			if ( new_scale.x <= .101f && new_scale.y >= -.101f && new_scale.z <= .101f )
 				bool_size_down = false;
 		}
 	}
@@ -201,9 +201,9 @@ public class enemy_mouvement : MonoBehaviour {
 
 	IEnumerator pos_up ( ) {
 		yield return new WaitForSeconds ( 0 );
-		Vector3 V1 = transform.position;
-		float vux = Mathf.Lerp ( V1.y,first_pos.y,Time.smoothDeltaTime*25 );
-		transform.position = new Vector3 ( V1.x, vux, V1.z );
+		Vector3 pos = transform.position;
+		float new_y = Mathf.Lerp ( pos.y,first_pos.y,Time.smoothDeltaTime*25 );
+		transform.position = new Vector3 ( pos.x, new_y, pos.z );
 
 		// With a flipped enemy the return is tested from above, so the flag clears once y is down
 		// to about first_pos.y.
@@ -226,23 +226,23 @@ public class enemy_mouvement : MonoBehaviour {
 	IEnumerator pos_down ( ) {
 		yield return new WaitForSeconds ( 0 );
 
-		Vector3 V = transform.position;
+		Vector3 pos = transform.position;
 		// Upright enemies slide 5 units down, flipped ones 5 units up; with y scale exactly 0 no
 		// movement happens.
 		if ( transform.localScale.y > 0 ) {
-			if ( V.y > first_pos.y-5.0f  ) {
+			if ( pos.y > first_pos.y-5.0f  ) {
 				// Factor 5 is slower than the other variants' 10.
-				float y = Mathf.Lerp ( V.y, first_pos.y-5.0f, Time.smoothDeltaTime *5f );
-				transform.position = new Vector3 ( V.x, y, V.z );
-				if ( y <= (first_pos.y - 5.0f) + .001f )
+				float new_y = Mathf.Lerp ( pos.y, first_pos.y-5.0f, Time.smoothDeltaTime *5f );
+				transform.position = new Vector3 ( pos.x, new_y, pos.z );
+				if ( new_y <= (first_pos.y - 5.0f) + .001f )
 					bool_pos_down = false;
 			}
 		} else 
 		if ( transform.localScale.y < 0 ) {
-				if ( V.y < first_pos.y+5.0f  ) {
-					float y = Mathf.Lerp ( V.y, first_pos.y+5.0f, Time.smoothDeltaTime *5f );
-					transform.position = new Vector3 ( V.x, y, V.z );
-					if ( y >= (first_pos.y + 5.0f) - .001f )
+				if ( pos.y < first_pos.y+5.0f  ) {
+					float new_y = Mathf.Lerp ( pos.y, first_pos.y+5.0f, Time.smoothDeltaTime *5f );
+					transform.position = new Vector3 ( pos.x, new_y, pos.z );
+					if ( new_y >= (first_pos.y + 5.0f) - .001f )
 					bool_pos_down = false;
 			}
 		}

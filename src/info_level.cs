@@ -24,10 +24,10 @@ public class info_level : MonoBehaviour {
 	/// Reads the selected index before waiting, so the panel shows the level selected when the call
 	/// began even if the player scrolls during the delay.
 	/// </summary>
-	IEnumerator  waitesecound(float index){
+	IEnumerator  waitesecound(float secound){
 		int index_level = scroll_script.GetComponent<manager_scroll>().this_level_selected;
 		print("index_level " + index_level);
-		yield return new WaitForSeconds(index);
+		yield return new WaitForSeconds(secound);
 		transform.FindChild("background").FindChild("attempts_level_stats").GetComponent<Text>().text = "Total Attemps : " + game_manager.all_levels[index_level].attemps;
 		transform.FindChild("background").FindChild("jump_level_stats").GetComponent<Text>().text = "Total Jumps : " + game_manager.all_levels[index_level].jumps;
 		transform.FindChild("background").FindChild("stars_level_stats").GetComponent<Text>().text = "Total Stars : " + game_manager.all_levels[index_level].stars;

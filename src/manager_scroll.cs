@@ -333,21 +333,21 @@ public class manager_scroll : MonoBehaviour {
 				// at 800 spacing it moves by 4800.
 				if (transform.GetChild(i).transform.position.x < -demi_items_x_position) {
 
-					float n = transform.GetChild(i).transform.localPosition.x;
+					float x = transform.GetChild(i).transform.localPosition.x;
 					
-					float m = transform.GetChild(i).transform.localPosition.y;
+					float y = transform.GetChild(i).transform.localPosition.y;
 
-					transform.GetChild(i).transform.localPosition = new Vector2(n + nombre_level*max_espace_ui, m); 
+					transform.GetChild(i).transform.localPosition = new Vector2(x + nombre_level*max_espace_ui, y); 
 				}
 
 				//si elements est plus grand que la position maximum
 				else if (transform.GetChild(i).transform.position.x > demi_items_x_position ) {
 
-					float n = transform.GetChild(i).transform.localPosition.x;
+					float x = transform.GetChild(i).transform.localPosition.x;
 					
-					float m = transform.GetChild(i).transform.localPosition.y;
+					float y = transform.GetChild(i).transform.localPosition.y;
 
-					transform.GetChild(i).transform.localPosition = new Vector2(n - nombre_level*max_espace_ui, m); 
+					transform.GetChild(i).transform.localPosition = new Vector2(x - nombre_level*max_espace_ui, y); 
 				}
 
 		

@@ -4,11 +4,11 @@ public class particleScript : MonoBehaviour {
 
     public GameObject charcterre;
     public GameObject flam; 
-    private controleur cr;
+    private controleur char_controleur;
 
     private void Start()
     {
-        cr = charcterre.GetComponent<controleur>();
+        char_controleur = charcterre.GetComponent<controleur>();
     }
 
     /// <summary>
@@ -19,16 +19,16 @@ public class particleScript : MonoBehaviour {
     {
         if (charcterre != null && !game_manager.char_is_destroy)
         {
-            if (cr.typejump == 1)
+            if (char_controleur.typejump == 1)
             {
                 flam.transform.localPosition = new Vector2(-0.51f, flam.transform.localPosition.y);
             }
             // This is a separate if rather than an else, so typejump 1 still falls through to the
             // default offset branch below.
-            if (cr.typejump == 4)
+            if (char_controleur.typejump == 4)
             {
                 flam.transform.localPosition = new Vector2(0, flam.transform.localPosition.y);
-                if (cr.iszigzag)
+                if (char_controleur.iszigzag)
                 {
                     // Zigzag uses y+6 while iszigzag is set and y+6.6 otherwise.
                     transform.position = new Vector3(charcterre.transform.position.x + 3.6f, charcterre.transform.position.y + 6f, 0.9f);
@@ -39,7 +39,7 @@ public class particleScript : MonoBehaviour {
                 }
 
             }
-            else if (cr.typejump == 2 && cr.isground2)
+            else if (char_controleur.typejump == 2 && char_controleur.isground2)
             {
                 transform.position = new Vector3(charcterre.transform.position.x + 3.6f, charcterre.transform.position.y + 6.98f, 0.9f);
             }

@@ -5,7 +5,7 @@ public class platforme_movement : MonoBehaviour
     private int typejump;
     public GameObject Prefab;
     public GameObject parent_all_prefabs;
-    GameObject f;
+    GameObject player;
     public GameObject[] box;
 
 
@@ -26,7 +26,7 @@ public class platforme_movement : MonoBehaviour
             }
         }
 
-        f = GameObject.FindWithTag("Player");
+        player = GameObject.FindWithTag("Player");
         insta_position();
     }
 
@@ -38,11 +38,11 @@ public class platforme_movement : MonoBehaviour
     void Update()
     {
         
-        if (f)
+        if (player)
         {
-            typejump = f.GetComponent<controleur>().typejump;
+            typejump = player.GetComponent<controleur>().typejump;
         }
-        if (f)
+        if (player)
         {
             if (typejump == 0)
             {
@@ -54,7 +54,7 @@ public class platforme_movement : MonoBehaviour
                     box[i + 8].transform.position = new Vector2(box[i].transform.position.x, box[i+8].transform.position.y);
                 }
 
-                if (f.GetComponent<controleur>().isground)
+                if (player.GetComponent<controleur>().isground)
                 {
                     for (int i = 8; i < 16; ++i)
                     {
@@ -72,7 +72,7 @@ public class platforme_movement : MonoBehaviour
 
                 }
 
-                if (f.GetComponent<controleur>().isground2)
+                if (player.GetComponent<controleur>().isground2)
                 {
                     for (int i = 0; i < 8; ++i)
                     {
@@ -104,9 +104,9 @@ public class platforme_movement : MonoBehaviour
         float x;
         float z = 0;
 
-        if (f)
+        if (player)
         {
-            typejump = f.GetComponent<controleur>().typejump;
+            typejump = player.GetComponent<controleur>().typejump;
         }
 
         x = -9.249998f;

@@ -10,10 +10,10 @@ public class vitesse : MonoBehaviour {
     {
         if (col.tag == "Player")
         {
-            controleur gamemanager = GameObject.Find("char").GetComponent<controleur>();
-            gamemanager.speedmode3 = 11f;
-            gamemanager.forcemode3 = 2000;
-            gamemanager.typejump = 3;
+            controleur char_controleur = GameObject.Find("char").GetComponent<controleur>();
+            char_controleur.speedmode3 = 11f;
+            char_controleur.forcemode3 = 2000;
+            char_controleur.typejump = 3;
         }
     }
 }
